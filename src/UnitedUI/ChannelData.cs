@@ -110,11 +110,11 @@ namespace UnitedUI
 
             try
             {
-                // The value is 24-bit two's complement: 0xFFFFFE is 16777214, which becomes -2.
-                // Exactly 0x800000 is above no threshold and stays positive.
+                // The value is 24-bit two's complement: 0xFFFFFE is 16777214, which becomes -2,
+                // and 0x800000 is the most negative value, -8388608.
                 double val = Convert.ToInt32(Val, 16);
 
-                if (val > Math.Pow(2.0, 23.0))
+                if (val >= Math.Pow(2.0, 23.0))
                 {
                     val = -(Math.Pow(2.0, 24.0) - (double)val);
                 }
@@ -162,7 +162,7 @@ namespace UnitedUI
                     return;
                 }
 
-                if (val > Math.Pow(2.0, 23.0))
+                if (val >= Math.Pow(2.0, 23.0))
                 {
                     val = -(Math.Pow(2.0, 24.0) - (double)val);
                 }
