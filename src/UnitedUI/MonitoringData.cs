@@ -130,7 +130,7 @@ namespace UnitedUI
 
             if (Define.GV.gMonLogEnabled)
             {
-                this.m_percentLog[ch].Print(this.m_listChannelData[ch].Percent);
+                this.m_percentLog[ch].Print(" " + this.m_listChannelData[ch].Percent);
             }
         }
 
