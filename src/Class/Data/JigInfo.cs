@@ -133,7 +133,7 @@ namespace Class.Data
         /// </summary>
         public void SetFWInfo(string data)
         {
-            this.m_sFWVer    = data.Substring(0, C_SZ_FW_VER);
+            this.m_sFWVer    = data.Substring(C_OFFSET_FW_VER, C_SZ_FW_VER);
             this.m_sMakeDate = data.Substring(C_OFFSET_FW_MKDATE, C_SZ_FW_MKDATE);
             this.m_sFWTargetIC = data.Substring(C_OFFSET_FW_TARGETIC);
         }
@@ -144,8 +144,8 @@ namespace Class.Data
         /// </summary>
         public void SetFWLibInfo(string data)
         {
-            this.m_sFWLibVer    = data.Substring(0, C_SZ_FWLIB_VER);
-            this.m_sFWLibMakeDate = data.Substring(C_SZ_FWLIB_VER, C_SZ_FWLIB_MKDATE);
+            this.m_sFWLibVer    = data.Substring(C_OFFSET_FWLIB_VER, C_SZ_FWLIB_VER);
+            this.m_sFWLibMakeDate = data.Substring(C_OFFSET_FWLIB_MKDATE, C_SZ_FWLIB_MKDATE);
         }
 
         /// <summary>
