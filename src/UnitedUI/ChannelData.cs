@@ -116,7 +116,7 @@ namespace UnitedUI
 
                 if (val >= Math.Pow(2.0, 23.0))
                 {
-                    val = -(Math.Pow(2.0, 24.0) - (double)val);
+                    val = -(Math.Pow(2.0, 24.0) - val);
                 }
 
                 #region Average Calculator
@@ -164,7 +164,7 @@ namespace UnitedUI
 
                 if (val >= Math.Pow(2.0, 23.0))
                 {
-                    val = -(Math.Pow(2.0, 24.0) - (double)val);
+                    val = -(Math.Pow(2.0, 24.0) - val);
                 }
 
                 val = val / Define.SenseLoop;
@@ -182,10 +182,10 @@ namespace UnitedUI
         /// </summary>
         void Average()
         {
-            double temp = (double)m_dSumPercent;
+            double temp = m_dSumPercent;
 
-            temp /= (double)(Define.AverageCnt);
-            temp /= (double)Define.SenseLoop;
+            temp /= Define.AverageCnt;
+            temp /= Define.SenseLoop;
             temp *= BIT_UNIT_VAL;
 
             m_dAvgPercent = temp;
@@ -195,10 +195,10 @@ namespace UnitedUI
 
         void AverageOver()
         {
-            double temp = (double)m_dSumPercent;
+            double temp = m_dSumPercent;
 
-            temp /= (double)(m_iDCnt);
-            temp /= (double)Define.SenseLoop;
+            temp /= m_iDCnt;
+            temp /= Define.SenseLoop;
             temp *= BIT_UNIT_VAL;
 
             m_dAvgPercent = temp;

@@ -79,7 +79,7 @@ namespace UnitedUI
                 // is updated.
                 if (!m_bDMFlag)
                 {
-                    m_fReference = ((float)m_iReference) * REF_PER_UNIT;
+                    m_fReference = m_iReference * REF_PER_UNIT;
                 }
             }
             catch (Exception e)
