@@ -54,21 +54,21 @@ namespace UnitedUI
 
                 if (i == 8)
                 {
-                    m_mfmLog[i].PrefixFileName = string.Format("MFM_DATA_CH_DM1", (i + 1).ToString());
-                    m_percentLog[i].PrefixFileName = string.Format("PERCENT_CH_DM1", (i + 1).ToString());
+                    m_mfmLog[i].PrefixFileName = "MFM_DATA_CH_DM1";
+                    m_percentLog[i].PrefixFileName = "PERCENT_CH_DM1";
                 }
                 else if (i == 9)
                 {
-                    m_mfmLog[i].PrefixFileName = string.Format("MFM_DATA_CH_DM2", (i + 1).ToString());
-                    m_percentLog[i].PrefixFileName = string.Format("PERCENT_CH_DM2", (i + 1).ToString());
+                    m_mfmLog[i].PrefixFileName = "MFM_DATA_CH_DM2";
+                    m_percentLog[i].PrefixFileName = "PERCENT_CH_DM2";
                 }
                 else
                 {
                     // Only channels 1 to 8 go into the touch header, matching the 8 touch bits in
                     // SetTouch.
                     m_touchLog.HeaderText += string.Format(" CH_{0}", i + 1);
-                    m_mfmLog[i].PrefixFileName = string.Format("MFM_DATA_CH_{0}", (i + 1).ToString());
-                    m_percentLog[i].PrefixFileName = string.Format("PERCENT_CH_{0}", (i + 1).ToString());
+                    m_mfmLog[i].PrefixFileName = string.Format("MFM_DATA_CH_{0}", i + 1);
+                    m_percentLog[i].PrefixFileName = string.Format("PERCENT_CH_{0}", i + 1);
                 }
 
                 // The header column count must match GetMfmDataString: 13 per group for Admin, 1
