@@ -24,9 +24,9 @@ namespace Class
 
         public DelDisplayChipId     delDisplayChipId;
 
-        public delegate void DelDisplayMonInverval  ( ushort    speed   );
+        public delegate void DelDisplayMonInterval  ( ushort    speed   );
 
-        public DelDisplayMonInverval    delDisplayMonInterval;
+        public DelDisplayMonInterval    delDisplayMonInterval;
 
         /// <summary>
         /// When true, MonitoringData writes percent, touch and MFM values to the per-channel log
