@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 
 using ADLib;
-
-using System.Windows.Forms;
 
 namespace UnitedUI
 {
